@@ -140,13 +140,7 @@ public class JobTests : SceneTest
 		Assert.Equal(2, Count("bulletEnemy(Clone)"));
 
 		soldier.HitBullet();
-		Play(0.02f);
-		Assert.Null(GameObject.Find("Soldier"));
-		Assert.Equal(1, Count("SoldierRagdol(Clone)"));
-		Assert.Equal(1, master.GetComponent<GameOverOrLevelCompleted>().totalDead);
-		Assert.Equal(25, master.GetComponent<HealthManager>().currentProgressR.width);
-		Play(4);
-		Assert.Equal(0, Count("SoldierRagdol(Clone)"));
+		AssertRagdollReplaces("Soldier", "SoldierRagdol(Clone)", 4, master);
 	}
 
 	[Fact]
@@ -160,12 +154,20 @@ public class JobTests : SceneTest
 		Assert.Equal(2, Count("bulletEnemy(Clone)"));
 
 		soldier.HitBulletSoldier2();
+		AssertRagdollReplaces("Soldier2", "Soldier2Ragdol(Clone)", 5, master);
+	}
+
+	/// <summary>After one hit: the next frame puts the ragdoll in the soldier's place, counts the kill and widens the bar.</summary>
+	static void AssertRagdollReplaces(string soldier, string ragdoll, float ragdollLife, GameObject master)
+	{
 		Play(0.02f);
-		Assert.Null(GameObject.Find("Soldier2"));
-		Assert.Equal(1, Count("Soldier2Ragdol(Clone)"));
+		Assert.Null(GameObject.Find(soldier));
+		Assert.Equal(1, Count(ragdoll));
 		Assert.Equal(1, master.GetComponent<GameOverOrLevelCompleted>().totalDead);
 		Assert.Equal(25, master.GetComponent<HealthManager>().currentProgressR.width);
-		Play(5);
-		Assert.Equal(0, Count("Soldier2Ragdol(Clone)"));
+		Play(ragdollLife - 0.04f);
+		Assert.Equal(1, Count(ragdoll));
+		Play(0.04f);
+		Assert.Equal(0, Count(ragdoll));
 	}
 }
