@@ -120,12 +120,11 @@ public class SoldierScript : MonoBehaviour {
 			
 		}
 		
-		// A value of 1 means alive. Only exactly 2 triggers death, so a count that goes past 2
-		// before Update runs never creates a ragdoll.
+		// A value of 1 means alive; 2 or more (one hit or several before this Update) triggers death.
 		if(isDead == 1)
 		{
 			
-		}else if (isDead == 2)
+		}else if (isDead >= 2)
 		{
 			
 			
