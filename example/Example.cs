@@ -74,7 +74,7 @@ public static class Example
 	{
 		GameObject master = GameMaster();
 		TankControl player = Player();
-		Make("EnemyTank", position: new Vector3(30, 0, 30)).AddComponent<TankScript>();
+		Transform enemyTank = Make("EnemyTank", position: new Vector3(30, 0, 30)).AddComponent<TankScript>().transform;
 		Transform spinner = Make("Spinner").AddComponent<rotate>().transform;
 		Make("MarineSpawn", position: new Vector3(-10, 0, 20)).AddComponent<spawn>();
 		SoldierScript soldier = Soldier<SoldierScript>("Soldier", new Vector3(-20, 0, 40));
@@ -110,13 +110,19 @@ public static class Example
 
 			if (frame % 50 != 0) continue;
 			HashSet<GameObject> now = new HashSet<GameObject>(Scene.objects);
-			Vector3 heading = spinner.rotation * Vector3.forward;
 			Console.WriteLine($"t={time:F0}s player {player.transform.position} engine sound {player.GetComponent<AudioSource>().isPlaying}, " +
-				$"spinner heading {Math.Atan2(heading.x, heading.z) * 180 / Math.PI:F0} deg, kills {master.GetComponent<GameOverOrLevelCompleted>().totalDead}, " +
+				$"spinner heading {Heading(spinner):F0} deg, enemy tank heading {Heading(enemyTank):F0} deg, kills {master.GetComponent<GameOverOrLevelCompleted>().totalDead}, " +
 				$"bar width {master.GetComponent<HealthManager>().currentProgressR.width}, touch reads {touch.reads}");
 			Console.WriteLine($"  spawned: {Names(now.Except(before))}; destroyed: {Names(before.Except(now))}");
 			before = now;
 		}
+	}
+
+	/// <summary>Degrees from +Z toward +X of where the transform faces.</summary>
+	public static double Heading(Transform t)
+	{
+		Vector3 forward = t.rotation * Vector3.forward;
+		return Math.Atan2(forward.x, forward.z) * 180 / Math.PI;
 	}
 
 	static string Names(IEnumerable<GameObject> objects) =>

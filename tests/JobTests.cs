@@ -21,12 +21,6 @@ public abstract class SceneTest
 	}
 
 	protected static int Count(string name) => Scene.objects.Count(o => o.name == name);
-
-	protected static float Heading(Transform t)
-	{
-		Vector3 forward = t.rotation * Vector3.forward;
-		return (float)(Math.Atan2(forward.x, forward.z) * 180 / Math.PI);
-	}
 }
 
 public class JobTests : SceneTest
@@ -37,7 +31,7 @@ public class JobTests : SceneTest
 		Transform spinner = Example.Make("Spinner").AddComponent<rotate>().transform;
 		spinner.rotation = Quaternion.Euler(0, 0, 90);
 		Play(1);
-		Assert.Equal(10, Heading(spinner), 1);
+		Assert.Equal(10, Example.Heading(spinner), 1);
 		Assert.Equal(0, (spinner.rotation * Vector3.forward).y, 3);
 	}
 
@@ -57,10 +51,10 @@ public class JobTests : SceneTest
 		GameObject player = Example.Make("Player", "Player", position: new Vector3(10, 5, 0));
 		Transform tank = Example.Make("Tank").AddComponent<TankScript>().transform;
 		Play(0.02f);
-		Assert.InRange(Heading(tank), 5, 15);
+		Assert.InRange(Example.Heading(tank), 5, 15);
 		player.transform.position = new Vector3(-10, 0, 0);
 		Play(2);
-		Assert.Equal(90, Heading(tank), 1);
+		Assert.Equal(90, Example.Heading(tank), 1);
 		Assert.Equal(0, (tank.rotation * Vector3.forward).y, 3);
 	}
 
@@ -106,7 +100,7 @@ public class JobTests : SceneTest
 		Input.axes["Horizontal"] = 1;
 		Play(1);
 		Assert.Equal(10, tank.transform.position.z, 3);
-		Assert.Equal(50, Heading(tank.transform), 1);
+		Assert.Equal(50, Example.Heading(tank.transform), 1);
 		Assert.True(tank.GetComponent<AudioSource>().isPlaying);
 		Assert.True(tank.smokeL.GetComponent<ParticleEmitter>().emit && tank.smokeR.GetComponent<ParticleEmitter>().emit);
 	}
@@ -134,7 +128,7 @@ public class JobTests : SceneTest
 		Transform muzzle = soldier.transform.FindChild("MuzzlePoint");
 		Assert.Equal(1, Count("bulletEnemy(Clone)"));
 		Assert.Equal(muzzle.position, GameObject.Find("bulletEnemy(Clone)").transform.position);
-		Assert.Equal(180, Math.Abs(Heading(muzzle)), 1);
+		Assert.Equal(180, Math.Abs(Example.Heading(muzzle)), 1);
 		Assert.Equal(1, soldier.GetComponent<AudioSource>().oneShots);
 		Play(1);
 		Assert.Equal(2, Count("bulletEnemy(Clone)"));
