@@ -121,7 +121,7 @@ public class JobTests : SceneTest
 	public void SoldierFiresOnAttackAndTurnsIntoARagdollWhenHit()
 	{
 		GameObject master = Example.GameMaster();
-		GameObject player = Example.Player().gameObject;
+		Example.Player();
 		SoldierScript soldier = Example.Soldier<SoldierScript>("Soldier", new Vector3(0, 0, 20));
 		Example.Attack(soldier, true);
 		Play(0.04f);
