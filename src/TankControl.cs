@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class TankControl : MonoBehaviour {
 
-	float speed2;
+	float lastSpeed;
 	/// <summary>
 	/// This is a string flag ("true"/"false") that keeps Play from restarting the engine clip on
 	/// every frame.
@@ -29,7 +29,7 @@ public class TankControl : MonoBehaviour {
 	public GameObject smokeR;
 	
 	
-	private float seconds;
+	private float airborneFrames;
 	
 	public AudioClip runningSound;
 	
@@ -48,7 +48,7 @@ public class TankControl : MonoBehaviour {
 	if(wheel1.isGrounded == true || wheel2.isGrounded == true || wheel3.isGrounded == true || wheel4.isGrounded == true || wheelmid1.isGrounded == true || wheelmid2.isGrounded == true)
 	{
 		
-		seconds =0;
+		airborneFrames =0;
 		
 		float translation = (Input.GetAxis("Vertical") * speed);
 		 transform.Translate(0,0,translation * Time.deltaTime);
@@ -81,14 +81,14 @@ public class TankControl : MonoBehaviour {
 			smokeR.GetComponent<ParticleEmitter>().emit = true;
 			
 			// The last forward speed is kept so the tank can keep moving while airborne.
-			speed2 = translation;
+			lastSpeed = translation;
 		}
 		
 		else
 		{
 			
 			
-			speed2 = 0;
+			lastSpeed = 0;
 			
 			
 			if(Input.GetAxis("Horizontal") != 0)
@@ -138,12 +138,11 @@ public class TankControl : MonoBehaviour {
 				smokeR.GetComponent<ParticleEmitter>().emit = false;
 		
 	
-	// In the air the tank keeps its last speed for up to 1000 frames, counted in frames rather
-	// than seconds.
-	if(seconds <1000)
+	// In the air the tank keeps its last speed for up to 1000 frames.
+	if(airborneFrames <1000)
 	{
-	transform.Translate(0,0,speed2 * Time.deltaTime);
-	seconds +=1;
+	transform.Translate(0,0,lastSpeed * Time.deltaTime);
+	airborneFrames +=1;
 	}
 		GetComponent<AudioSource>().Stop();
 			playing = "false";
