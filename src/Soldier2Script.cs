@@ -125,9 +125,9 @@ public class Soldier2Script : MonoBehaviour {
 			
 			Destroy(gameObject,0);
 			
-			GameObject SoldierRagdol = (GameObject)Instantiate(playerRagdol,transform.position,transform.rotation);
+			GameObject soldierRagdol = (GameObject)Instantiate(playerRagdol,transform.position,transform.rotation);
 			
-			Destroy(SoldierRagdol,5);
+			Destroy(soldierRagdol,5);
 
 		
 		}
