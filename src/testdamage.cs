@@ -44,7 +44,6 @@ public class testdamage : MonoBehaviour
                 float _ang = st0.GetAngle();				//angle of stick tilt in degrees
                 TouchStick.StickDir _dir = st0.GetDigitalDir(
                     true);	//digital direction of stick tilt, with diagonals
-                // The first argument is false here, and 0.0f is passed as the second.
                 Vector3 _vec3d = st0.GetVec3d(false, 0.0f);	//vector3 of stick vec x, z
             }
 
